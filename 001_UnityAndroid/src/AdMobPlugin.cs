@@ -27,6 +27,17 @@ public class AdMobPlugin : MonoBehaviour {
 		pluginClass.CallStatic("createInterstitialView", new object[]{activityClass, publisherId});
 	}
 	
+	/// <summary>
+	/// A banner for the ad unit, placed by the AdMobEnums values passed by name.
+	/// </summary>
+	public static void CreateBannerView(string publisherId, AdSize adSize, AdHorizontalPosition horizontalPosition, AdVerticalPosition verticalPosition) {
+		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
+		AndroidJavaObject activityClass = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		
+		AndroidJavaClass pluginClass = new AndroidJavaClass("com.elvinix.interstitialplugin.InterstitialPlugin");
+		pluginClass.CallStatic("createBannerView", new object[]{activityClass, publisherId, adSize.ToString(), horizontalPosition.ToString(), verticalPosition.ToString()});
+	}
+	
 	public static void RequestInterstitialAd(bool isTesting) {
 		
 		AndroidJavaClass pluginClass = new AndroidJavaClass("com.elvinix.interstitialplugin.InterstitialPlugin");
