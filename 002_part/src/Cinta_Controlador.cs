@@ -82,7 +82,7 @@ public class Cinta_Controlador : MonoBehaviour {
 			break;
 		case 3:
 			santa.gameObject.GetComponent<tk2dSprite>().SetSprite("santa3_3");
-			s1="santa3-1"; s2="santa3_2"; s3="santa3_3"; s4="santa4_4";
+			s1="santa3_1"; s2="santa3_2"; s3="santa3_3"; s4="santa3_4";
 			break;
 		default:
 			break;

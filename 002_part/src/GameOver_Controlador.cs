@@ -36,8 +36,7 @@ public class GameOver_Controlador : MonoBehaviour {
 				medalla.SetSprite("medallabronce");
 				calor.text = "" + 25 + " Kcal";
 
-				// Jump-rope bronze adds 20 points, while the other two games add 25 for bronze.
-				GlobalVar.best_score_general += 20;
+				GlobalVar.best_score_general += 25;
 				PlayerPrefs.SetInt("general_score", GlobalVar.best_score_general);
 				PlayerPrefs.Save();
 				
