@@ -10,9 +10,13 @@ using UnityEngine;
 public static class Anfitrion {
 
 	static void Main() {
-		Iniciar(0);
+		// An orientation given before any other command is the device's when the game starts.
 		string linea;
-		while ((linea = Console.ReadLine()) != null) {
+		while ((linea = Console.ReadLine()) != null && (linea.Split('#')[0].Trim() == "" || linea.StartsWith("orientation"))) {
+			Ejecutar(linea);
+		}
+		Iniciar(0);
+		for (; linea != null; linea = Console.ReadLine()) {
 			Ejecutar(linea);
 		}
 	}

@@ -88,10 +88,7 @@ public static class Niveles {
 		cinta.der = Con<AudioSource>("der");
 		cinta.UI_PAUSE = Pausa();
 		cinta.UI_GAMEOVER = FinDeJuego();
-		cinta.instrucciones = O("instrucciones");
-		cinta.ok = Boton("ok", cinta.instrucciones, 0, -3);
-		cinta.cuenta_atras = O("cuenta_atras");
-		cinta.cuenta_atras.SetActive(false);
+		(cinta.instrucciones, cinta.ok, cinta.cuenta_atras) = Instrucciones();
 	}
 
 	static void Comba() {
@@ -100,9 +97,7 @@ public static class Niveles {
 		comba.best = Texto("best", null, 3, 6);
 		comba.contador = Texto("contador", null, 0, 6);
 		comba.pause = Boton("pause", null, 4, 7).gameObject;
-		comba.santa1 = Santa("santa1", 0, -2);
-		comba.santa2 = Santa("santa2", 0, -2);
-		comba.santa3 = Santa("santa3", 0, -2);
+		(comba.santa1, comba.santa2, comba.santa3) = (Santa("santa1", 0, -2), Santa("santa2", 0, -2), Santa("santa3", 0, -2));
 		foreach (GameObject santa in new[] { comba.santa1, comba.santa2, comba.santa3 }) {
 			santa.AddComponent<GAF.Core.GAFMovieClip>();
 			santa.AddComponent<SantaSaltos>();
@@ -121,10 +116,7 @@ public static class Niveles {
 		comba.salto = Con<AudioSource>("salto");
 		comba.UI_PAUSE = Pausa();
 		comba.UI_GAMEOVER = FinDeJuego();
-		comba.instrucciones = O("instrucciones");
-		comba.ok = Boton("ok", comba.instrucciones, 0, -3);
-		comba.cuenta_atras = O("cuenta_atras");
-		comba.cuenta_atras.SetActive(false);
+		(comba.instrucciones, comba.ok, comba.cuenta_atras) = Instrucciones();
 	}
 
 	static void Equilibrio() {
@@ -132,9 +124,7 @@ public static class Niveles {
 		equilibrio.time = Texto("time", null, -3, 7);
 		equilibrio.best = Texto("best", null, 3, 6);
 		equilibrio.pause = Boton("pause", null, 4, 7).gameObject;
-		equilibrio.santa1 = Santa("santa1", -4, 0);
-		equilibrio.santa2 = Santa("santa2", -4, 0);
-		equilibrio.santa3 = Santa("santa3", -4, 0);
+		(equilibrio.santa1, equilibrio.santa2, equilibrio.santa3) = (Santa("santa1", -4, 0), Santa("santa2", -4, 0), Santa("santa3", -4, 0));
 		equilibrio.flecha_izq = Con<tk2dSprite>("flecha_izq").gameObject;
 		equilibrio.flecha_der = Con<tk2dSprite>("flecha_der").gameObject;
 		GameObject suelo = O("suelo", null, -4, -6);
@@ -142,10 +132,7 @@ public static class Niveles {
 		suelo.AddComponent<SantaEquilibrio>().ouch = Con<AudioSource>("ouch");
 		equilibrio.UI_PAUSE = Pausa();
 		equilibrio.UI_GAMEOVER = FinDeJuego();
-		equilibrio.instrucciones = O("instrucciones");
-		equilibrio.ok = Boton("ok", equilibrio.instrucciones, 0, -3);
-		equilibrio.cuenta_atras = O("cuenta_atras");
-		equilibrio.cuenta_atras.SetActive(false);
+		(equilibrio.instrucciones, equilibrio.ok, equilibrio.cuenta_atras) = Instrucciones();
 	}
 
 	static void Stats() {
@@ -198,6 +185,14 @@ public static class Niveles {
 		O("BtnNo", dialogo).AddComponent<Collider>();
 		panel.SetActive(false);
 		return panel;
+	}
+
+	/// <summary>The instructions with their ok button, and the countdown, hidden until ok.</summary>
+	static (GameObject, tk2dUIItem, GameObject) Instrucciones() {
+		GameObject instrucciones = O("instrucciones");
+		GameObject cuenta = O("cuenta_atras");
+		cuenta.SetActive(false);
+		return (instrucciones, Boton("ok", instrucciones, 0, -3), cuenta);
 	}
 
 	static GameObject Santa(string nombre, float x, float y) {

@@ -16,7 +16,6 @@ namespace UnityEngine {
 		public static void Destroy(Object o) { (o as GameObject)?.Destruir(); }
 		public static void DestroyImmediate(Object o) { Destroy(o); }
 		public static void DontDestroyOnLoad(Object o) { ((GameObject)o).transform.Raiz().gameObject.conservado = true; }
-		public static T[] FindObjectsOfType<T>() where T : Component { return Motor.Componentes<T>().ToArray(); }
 
 		/// <summary>An active copy of the whole hierarchy, with copies of its components, added to the level.</summary>
 		public static Object Instantiate(Object original) {
@@ -40,7 +39,6 @@ namespace UnityEngine {
 		}
 
 		public GameObject gameObject { get { return this; } }
-		public bool activeSelf { get { return activo; } }
 		internal bool activeInHierarchy { get { return activo && !destruido && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 
 		public static GameObject Find(string name) {
