@@ -15,13 +15,12 @@ namespace UnityEngine {
 
 		public static void Destroy(Object o) { (o as GameObject)?.Destruir(); }
 		public static void DestroyImmediate(Object o) { Destroy(o); }
-		public static void DontDestroyOnLoad(Object o) { ((GameObject)o).transform.Raiz().gameObject.conservado = true; }
+		public static void DontDestroyOnLoad(Object o) { ((GameObject)o).conservado = true; }
 
-		/// <summary>An active copy of the whole hierarchy, with copies of its components, added to the level.</summary>
+		/// <summary>A copy of the whole hierarchy, with copies of its components, added to the level.</summary>
 		public static Object Instantiate(Object original) {
 			GameObject copia = ((GameObject)original).Copiar(null);
 			copia.name += "(Clone)";
-			copia.activo = true;
 			return copia;
 		}
 	}
@@ -29,7 +28,7 @@ namespace UnityEngine {
 	public class GameObject : Object {
 		internal List<Component> componentes = new List<Component>();
 		internal bool activo = true, destruido, conservado;
-		public string tag = "Untagged";
+		public string tag;
 		public Transform transform { get; }
 
 		public GameObject(string name) {
@@ -139,8 +138,6 @@ namespace UnityEngine {
 			get { return padre == null ? localPosition : padre.position + localPosition; }
 			set { localPosition = padre == null ? value : value - padre.position; }
 		}
-
-		internal Transform Raiz() { return padre == null ? this : padre.Raiz(); }
 	}
 
 	public class Behaviour : Component {
@@ -184,13 +181,13 @@ namespace UnityEngine {
 
 		/// <summary>A screen point is the same point of the world in x and y.</summary>
 		public Ray ScreenPointToRay(Vector3 punto) {
-			return new Ray(new Vector3(punto.x, punto.y, transform.position.z), new Vector3(0, 0, 1));
+			return new Ray(new Vector3(punto.x, punto.y, transform.position.z));
 		}
 	}
 
 	public enum ForceMode { Force, Impulse }
 
-	public enum RigidbodyConstraints { None = 0, FreezeAll = 126 }
+	public enum RigidbodyConstraints { FreezeAll = 126 }
 
 	public class Rigidbody : Component {
 		public Vector3 velocity;
@@ -234,9 +231,10 @@ namespace UnityEngine {
 		public Collider collider;
 	}
 
+	/// <summary>A ray from origin along the camera's forward, +z.</summary>
 	public struct Ray {
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		public Vector3 origin;
+		public Ray(Vector3 origin) { this.origin = origin; }
 	}
 
 	public class Collision { }
