@@ -35,6 +35,18 @@ public class PublicidadTests : Juego {
 	}
 
 	[Fact]
+	public void AScreenWithoutLoadingStillShowsTheAdOrFallsBack() {
+		Nivel(1, "key Escape");
+		Object.Destroy(O("Loading"));
+		Jugar("send AdMob OnAdLoaded");
+		Assert.Equal(1, Veces(Plugin + "showInterstitialView()"));
+		Nivel(1, "key Escape");
+		Object.Destroy(O("Loading"));
+		Jugar("send AdMob OnAdFailedToLoad no fill");
+		Assert.Equal(1, Veces("[tapjoy] ShowFullScreenAd()"));
+	}
+
+	[Fact]
 	public void NoInterstitialOnceEveryNetworkHasFailed() {
 		Nivel(1);
 		GlobalPublicidad.GetInstance().Interstitials = new[] { "admob" };

@@ -68,7 +68,7 @@ public class AdMobGameObject : MonoBehaviour {
 		print("HandleReceivedAd event received");
 		isLoaded = true;
        
-         if( GameObject.Find ("Loading").GetComponent<LoadingScript>().isLoading ){
+         if( GameObject.Find ("Loading") != null && GameObject.Find ("Loading").GetComponent<LoadingScript>().isLoading ){
          	GameObject.Find ("Loading").GetComponent<LoadingScript>().isLoading = false;
          }
 		// A show requested while loading runs as soon as the ad arrives.
@@ -97,7 +97,7 @@ public class AdMobGameObject : MonoBehaviour {
 	
 
 		
-		if( GameObject.Find ("Loading").GetComponent<LoadingScript>().isLoading ){
+		if( GameObject.Find ("Loading") != null && GameObject.Find ("Loading").GetComponent<LoadingScript>().isLoading ){
 			GameObject.Find ("Loading").GetComponent<LoadingScript>().isLoading = false;
 		}
 		

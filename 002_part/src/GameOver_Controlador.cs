@@ -168,7 +168,6 @@ public class GameOver_Controlador : MonoBehaviour {
 			Comba_Controlador.reiniciarPartida();
 			Cinta_Controlador.reiniciarPartida();
 
-			Destroy(Inicio_Controlador.musica);
 			
 			Application.LoadLevel("Seleccion");
 		}
