@@ -47,8 +47,8 @@ public class Cinta_Controlador : MonoBehaviour {
 		GlobalVar.isPlaying = true;
 		// Tap handlers are attached only after the countdown, so taps on the instruction screen
 		// add no distance.
-		boton_der.gameObject.GetComponent<tk2dUIItem>().OnUp += derPulasdo;
-		boton_izq.gameObject.GetComponent<tk2dUIItem>().OnUp += izQpulsado;
+		boton_der.gameObject.GetComponent<tk2dUIItem>().OnUp += derPulsado;
+		boton_izq.gameObject.GetComponent<tk2dUIItem>().OnUp += izqPulsado;
 		pause.gameObject.GetComponent<tk2dUIItem>().OnClick += pausePulsado;
 	}
 	
@@ -190,7 +190,7 @@ public class Cinta_Controlador : MonoBehaviour {
 		}
 	}
 	
-	void derPulasdo()
+	void derPulsado()
 	{
 		if(activo_der && !GlobalVar.pause)
 		{
@@ -217,7 +217,7 @@ public class Cinta_Controlador : MonoBehaviour {
 		
 	}
 	
-	void izQpulsado()
+	void izqPulsado()
 	{
 		if(activo_izq && !GlobalVar.pause)
 		{
